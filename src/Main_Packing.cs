@@ -15,7 +15,7 @@ public class Main_Packing : MonoBehaviour
 	/// </summary>
 	IEnumerator Start()
 	{
-		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.topRight);
+		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopRight);
 		iTween.MoveTo(GameObject.Find("10"), 
 		              iTween.Hash("y", 1.2f, "time", 2f, 
 		            "easetype", iTween.EaseType.linear));

@@ -12,7 +12,7 @@ public class Mascara_Mixing : MonoBehaviour {
 	/// MoveTo of table_top_line also carries the bowl.
 	/// </summary>
 	private IEnumerator Start(){
-		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BottomLeft);
+		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BottomLeft);
 		iTween.MoveTo(GameObject.Find("6"),iTween.Hash("y",1.2f,"time",2f,"easetype",iTween.EaseType.linear));
 		// Waits 4 seconds, which is the 2 second slide of "6" plus 2 seconds while it stays in
 		// view.

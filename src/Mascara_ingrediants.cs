@@ -10,7 +10,7 @@ public class Mascara_ingrediants : MonoBehaviour {
 	// Use this for initialization
 	IEnumerator Start ()
 	{
-		TeldetixAli.ShowAddBanner(TeldetixAli.TeldetixAdPostion.BottomLeft);
+		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BottomLeft);
 		// Same opening as the mixing stage, but here the object is "5" and the stops are 4.45,
 		// 7.2, 9.81 and 14.22.
 		iTween.MoveTo(GameObject.Find("5"),iTween.Hash("y",1.2f,"time",2f,"easetype",iTween.EaseType.linear));
