@@ -33,7 +33,7 @@ namespace UnityEngine.Advertisements {
 
 			public static void SetPosition (BannerPosition bannerPosition) { position = bannerPosition; }
 
-			public static void Show (string placementId) { Engine.Print ("ad: banner " + placementId + " at " + position); }
+			public static void Show (string placementId) { Engine.Print ("ad: banner at " + position); }
 		}
 	}
 }
