@@ -183,8 +183,8 @@ namespace UnityEngine {
 	public class Collider : Behaviour {
 	}
 
+	/// <summary>1 x 1, times the object's scale.</summary>
 	public class BoxCollider : Collider {
-		public Vector3 size = new Vector3 (1, 1, 1);
 	}
 
 	public class Sprite : Object {
@@ -222,10 +222,7 @@ namespace UnityEngine {
 		public static float deltaTime { get { return 0.02f; } }
 	}
 
-	public class YieldInstruction {
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction {
+	public sealed class WaitForSeconds {
 		public readonly float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
@@ -319,7 +316,7 @@ namespace UnityEngine {
 		public static readonly List<string> Lines = new List<string> ();
 		public static bool quit;
 		public static int scene = -1;
-		public static int frame;
+		static int frame;
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> (), pressed = new HashSet<KeyCode> ();
@@ -471,14 +468,8 @@ namespace UnityEngine {
 
 		static bool Overlap (Collider a, Collider b) {
 			Vector3 pa = a.transform.position, pb = b.transform.position;
-			Vector3 sa = Extent (a), sb = Extent (b);
-			return Math.Abs (pa.x - pb.x) * 2 < sa.x + sb.x && Math.Abs (pa.y - pb.y) * 2 < sa.y + sb.y;
-		}
-
-		static Vector3 Extent (Collider c) {
-			Vector3 size = c is BoxCollider ? ((BoxCollider)c).size : new Vector3 (1, 1, 1);
-			Vector3 s = Vector3.Scale (size, c.transform.lossyScale);
-			return new Vector3 (Math.Abs (s.x), Math.Abs (s.y), 0);
+			Vector3 sa = a.transform.lossyScale, sb = b.transform.lossyScale;
+			return Math.Abs (pa.x - pb.x) * 2 < Math.Abs (sa.x) + Math.Abs (sb.x) && Math.Abs (pa.y - pb.y) * 2 < Math.Abs (sa.y) + Math.Abs (sb.y);
 		}
 
 		static void Pointer () {

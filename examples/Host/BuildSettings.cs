@@ -3,7 +3,6 @@
  * carry the game's scripts, with the Inspector values they need, positions for what is dragged and
  * dropped on, and its tk2dButton wiring. Anything else a script finds by name is a blank placeholder.
  */
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -82,26 +81,31 @@ public static class BuildSettings
 		return Enumerable.Range (0, n).Select (i => Shade (families [i % 10] [0], families [i % 10] [1], families [i % 10] [2], i / 10 * 3)).ToArray ();
 	}
 
-	/// <summary>Six shades of each family, into the palette fields red to pink.</summary>
-	static void Palettes (MonoBehaviour script) {
+	static void Field (MonoBehaviour script, string name, object value) {
+		script.GetType ().GetField (name).SetValue (script, value);
+	}
+
+	/// <summary>
+	/// What both pickers hold: six shades of each family in the palette fields red to pink, six
+	/// swatch holders with their covers and upper parts, and the mascara and powder shade grids.
+	/// </summary>
+	static void Picker (MonoBehaviour script) {
 		for (int f = 0; f < 10; f++) {
 			int[] c = families [f];
-			script.GetType ().GetField (familyNames [f]).SetValue (script, Enumerable.Range (0, 6).Select (i => Shade (c [0], c [1], c [2], i)).ToArray ());
+			Field (script, familyNames [f], Enumerable.Range (0, 6).Select (i => Shade (c [0], c [1], c [2], i)).ToArray ());
 		}
+		for (int i = 1; i <= 6; i++) {
+			GameObject inner = Make ("inner" + i, active: false);
+			Make ("cover" + i, parent: inner);
+			Make ("upper-part" + i, parent: inner);
+			Field (script, "inner" + i, inner);
+		}
+		Field (script, "innerGrid_Mascara", Grid ("innerGrid_Mascara", "innerm_"));
+		Field (script, "innerGrid_Facepowder", Grid ("innerGrid_Facepowder", "layer_"));
 	}
 
 	static Sprite[] Sprites (string prefix) {
 		return Enumerable.Range (1, 12).Select (i => new Sprite { name = prefix + "_" + i }).ToArray ();
-	}
-
-	/// <summary>Six swatch holders, each with its cover and upper part.</summary>
-	static GameObject[] Swatches () {
-		return Enumerable.Range (1, 6).Select (i => {
-			GameObject inner = Make ("inner" + i, active: false);
-			Make ("cover" + i, parent: inner);
-			Make ("upper-part" + i, parent: inner);
-			return inner;
-		}).ToArray ();
 	}
 
 	static GameObject Grid (string name, string swatch) {
@@ -130,22 +134,13 @@ public static class BuildSettings
 
 	static void Selection () {
 		selection_scene scene = Script<selection_scene> ();
-		Palettes (scene);
+		Picker (scene);
 		scene.mascara = Make ("mascara_tool", active: false);
 		scene.facePowder = Make ("facepowder_tool", active: false);
 		scene.lipStic = Make ("lipstic_tool", active: false);
 		Make ("outter_grid_mascara", parent: scene.mascara);
 		Make ("outter_grid_facepowder", parent: scene.facePowder);
 		Make ("outter_grid_lipstic", parent: scene.lipStic);
-		GameObject[] inner = Swatches ();
-		scene.inner1 = inner [0];
-		scene.inner2 = inner [1];
-		scene.inner3 = inner [2];
-		scene.inner4 = inner [3];
-		scene.inner5 = inner [4];
-		scene.inner6 = inner [5];
-		scene.innerGrid_Mascara = Grid ("innerGrid_Mascara", "innerm_");
-		scene.innerGrid_Facepowder = Grid ("innerGrid_Facepowder", "layer_");
 		Button ("btn_1", scene, "select_mascara", true);
 		Button ("btn_2", scene, "select_lipstic", false);
 		Button ("btn_3", scene, "select_facepowder", false);
@@ -216,7 +211,7 @@ public static class BuildSettings
 
 	static void Makeup () {
 		makeup_scene scene = Script<makeup_scene> ();
-		Palettes (scene);
+		Picker (scene);
 		scene.lipstic = Colors (12);
 		scene.mascara_color = Colors (9);
 		scene.facepowderColor = Colors (10);
@@ -226,15 +221,6 @@ public static class BuildSettings
 		Make ("outter_grid_mascara", parent: scene.mascara);
 		Make ("outter_grid_facepowder", parent: scene.facePowder);
 		scene.outter_grid_lipstic = Make ("outter_grid_lipstic");
-		GameObject[] inner = Swatches ();
-		scene.inner1 = inner [0];
-		scene.inner2 = inner [1];
-		scene.inner3 = inner [2];
-		scene.inner4 = inner [3];
-		scene.inner5 = inner [4];
-		scene.inner6 = inner [5];
-		scene.innerGrid_Mascara = Grid ("innerGrid_Mascara", "innerm_");
-		scene.innerGrid_Facepowder = Grid ("innerGrid_Facepowder", "layer_");
 		scene.facepowderGrid = Make ("facepowderGrid", active: false);
 		scene.indicator = Make ("indicator", active: false);
 		scene.indicator_lips = Make ("indicator_lips", active: false);
