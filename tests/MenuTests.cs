@@ -37,6 +37,7 @@ public class MenuTests : Play
 		Do ("send ExitPopUp rateButton; send ExitPopUp moreFunButton");
 		Assert.Equal (1, Count ("url: " + popUp.RateUs_Android));
 		Assert.Equal (1, Count ("url: " + popUp.MoreFun_Android));
+		Get<AudioSource> ("ExitPopUp").Stop ();
 		Do ("send ExitPopUp YesButton");
 		Assert.True (Engine.quit);
 		Assert.True (Get<AudioSource> ("ExitPopUp").isPlaying);
