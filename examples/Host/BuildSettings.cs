@@ -108,6 +108,13 @@ public static class BuildSettings
 		return Enumerable.Range (1, 12).Select (i => new Sprite { name = prefix + "_" + i }).ToArray ();
 	}
 
+	/// <summary>What things are dropped on: its collider and its script.</summary>
+	static T Target<T> (string name, float x, float y) where T : MonoBehaviour {
+		GameObject go = Make (name, x, y);
+		go.AddComponent<BoxCollider> ();
+		return go.AddComponent<T> ();
+	}
+
 	static GameObject Grid (string name, string swatch) {
 		GameObject grid = Make (name, active: false);
 		for (int i = 1; i <= 6; i++) Make (swatch + i, parent: grid);
@@ -183,9 +190,7 @@ public static class BuildSettings
 		Button ("next", scene, "Next_Scene", true);
 		foreach (string item in new[] { "mould-1", "mould-2", "mould-3", "mould-4", "mould-5", "mould-6", "mascara", "face-powder" })
 			Make (item, -8f, -1.5f).AddComponent<Drag> ();
-		GameObject box = Make ("box", 0.3f, 0.5f);
-		box.AddComponent<BoxCollider> ();
-		box.AddComponent<packing_things> ().indicator = scene.indicator;
+		Target<packing_things> ("box", 0.3f, 0.5f).indicator = scene.indicator;
 	}
 
 	static void VanLoading () {
@@ -202,9 +207,7 @@ public static class BuildSettings
 			go.GetComponent<BoxCollider> ().enabled = false;
 			go.AddComponent<Animator> ().enabled = false;
 		}
-		GameObject van = Make ("van-body", 2f, -1f);
-		van.AddComponent<BoxCollider> ();
-		van_loading loader = van.AddComponent<van_loading> ();
+		van_loading loader = Target<van_loading> ("van-body", 2f, -1f);
 		loader.indicator_2 = scene.indicator_2;
 		loader.thing_indicator = scene.thing_indicator;
 	}
@@ -235,16 +238,10 @@ public static class BuildSettings
 		GameObject wand = Make ("mascara", 8f, -3f);
 		wand.AddComponent<Drag> ();
 		wand.AddComponent<Animator> ().enabled = false;
-		GameObject lips = Make ("lips", 0f, -1f);
-		lips.AddComponent<BoxCollider> ();
-		lips_color lipsColor = lips.AddComponent<lips_color> ();
+		lips_color lipsColor = Target<lips_color> ("lips", 0f, -1f);
 		lipsColor.outter_grid_lipstic = scene.outter_grid_lipstic;
 		lipsColor.indicator_lips = scene.indicator_lips;
-		GameObject face = Make ("powder_layer", 0f, 1f);
-		face.AddComponent<BoxCollider> ();
-		face.AddComponent<face_makeup> ().indicator_face = scene.indicator_face;
-		GameObject lashes = Make ("eye-lashes", -2f, 1.5f);
-		lashes.AddComponent<BoxCollider> ();
-		lashes.AddComponent<mascara_fashion> ().indicator = scene.indicator;
+		Target<face_makeup> ("powder_layer", 0f, 1f).indicator_face = scene.indicator_face;
+		Target<mascara_fashion> ("eye-lashes", -2f, 1.5f).indicator = scene.indicator;
 	}
 }
