@@ -178,7 +178,7 @@ public class Add_ingrediants : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The pigment fill runs 3 seconds; the 4 second wait leaves a margin before the particles stop
+	/// The pigment fill runs 3 seconds; the 4 second wait leaves a margin before the machine sound and particles stop
 	/// and the belt moves.
 	/// </summary>
 	IEnumerator machine_wheel ()
@@ -196,9 +196,9 @@ public class Add_ingrediants : MonoBehaviour
 		
 		iTween.ScaleTo (GameObject.Find ("pigment_bowl"), iTween.Hash ("y", 1f, "time", 3f, "easetype", iTween.EaseType.linear));
 		
-		GameObject.Find ("machine_pigment").GetComponent<AudioSource> ().Stop ();
-		
 		yield return new WaitForSeconds (4f);
+		
+		GameObject.Find ("machine_pigment").GetComponent<AudioSource> ().Stop ();
 		
 		GameObject.Find ("pigment_particle").GetComponent<ParticleSystem> ().Stop ();
 		

@@ -29,7 +29,9 @@ public class ElneRex_Rewaded_vieo_tk2d_final : MonoBehaviour
 		if (PlayerPrefs.GetInt(gameObject.name) == 1)
 		{// PlayerPref is set in HandleShowResult when the ad completes correctly, this will make enable collider again and let you to play this level
 
-			// Removing this component also stops Update from touching the destroyed videoIcon.
+			// Destroy only takes effect at the frame's end; turning the component off keeps this
+			// frame's Update from touching the destroyed videoIcon.
+			enabled = false;
 			Destroy(GetComponent<ElneRex_Rewaded_vieo_tk2d_final>());
 			gameObjectRenderer.color = new Color(1, 1, 1, 1);
 			Destroy(videoIcon);

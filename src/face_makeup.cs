@@ -23,7 +23,8 @@ public class face_makeup : MonoBehaviour
             {
                 Debug.Log("enter in face");
                 indicator_face.SetActive(false);
-                GameObject.Find("powder_layer").GetComponent<AudioSource>().Play();
+                if (!GameObject.Find("powder_layer").GetComponent<AudioSource>().isPlaying)
+                    GameObject.Find("powder_layer").GetComponent<AudioSource>().Play();
                 Color targer = col.gameObject.GetComponent<SpriteRenderer>().color;
                 // Lerp starts from the already tinted colour, so the change compounds; with the
                 // default 0.02 s physics step, range grows by 0.0002 per call, and alpha is then

@@ -23,7 +23,8 @@ public class lips_color : MonoBehaviour {
 
 		if (col.gameObject.name == "outter_lipstic") {
 			indicator_lips.SetActive (false);
-			GameObject.Find ("lips").GetComponent<AudioSource> ().Play ();
+			if (!GameObject.Find ("lips").GetComponent<AudioSource> ().isPlaying)
+				GameObject.Find ("lips").GetComponent<AudioSource> ().Play ();
 			Color abc = col.gameObject.transform.Find ("btn_cover").gameObject.GetComponent<SpriteRenderer> ().color;
 			Color final = Color.Lerp (gameObject.GetComponent<SpriteRenderer> ().color, abc, range);
 			gameObject.GetComponent<SpriteRenderer> ().color = final;

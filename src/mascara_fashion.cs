@@ -19,7 +19,8 @@ public class mascara_fashion : MonoBehaviour
 		{
 			Debug.Log ("hello");
 			indicator.SetActive (false);
-			GameObject.Find ("eye-lashes").GetComponent<AudioSource> ().Play ();
+			if (!GameObject.Find ("eye-lashes").GetComponent<AudioSource> ().isPlaying)
+				GameObject.Find ("eye-lashes").GetComponent<AudioSource> ().Play ();
 		Color c = col.gameObject.transform.Find ("mascara_back").gameObject.GetComponent<SpriteRenderer> ().color;
 		
 			// range grows by deltaTime/100 each physics step and is never reset, so later touches

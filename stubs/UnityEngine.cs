@@ -162,7 +162,10 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public bool isPlaying;
-		public void Play () { isPlaying = true; }
+		int from;
+		/// <summary>Seconds since Play (re)started the clip; clips are blank, so it runs on until Stop.</summary>
+		public float time { get { return isPlaying ? (Engine.frame - from) * Time.deltaTime : 0f; } }
+		public void Play () { isPlaying = true; from = Engine.frame; }
 		public void Stop () { isPlaying = false; }
 		public void PlayOneShot (AudioClip clip) { isPlaying = true; }
 	}
@@ -316,7 +319,7 @@ namespace UnityEngine {
 		public static readonly List<string> Lines = new List<string> ();
 		public static bool quit;
 		public static int scene = -1;
-		static int frame;
+		internal static int frame;
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> (), pressed = new HashSet<KeyCode> ();

@@ -97,7 +97,7 @@ public static class Commands
 		if (image != null) line += " color " + image.color;
 		line += " on:" + On (renderer, "renderer") + On (One<tk2dButton> (o), "button") + On (animator, "animator") + On (One<Collider> (o), "collider");
 		if (animator != null && animator.state != null) line += " state " + animator.state;
-		return line + " playing:" + (audio != null && audio.isPlaying ? " audio" : "") + (particles != null && particles.isPlaying ? " particles" : "");
+		return line + " playing:" + (audio != null && audio.isPlaying ? " audio " + audio.time.ToString ("0.00", CultureInfo.InvariantCulture) + " s" : "") + (particles != null && particles.isPlaying ? " particles" : "");
 	}
 
 	static T One<T> (GameObject o) where T : Component { return o.GetComponents<T> ().FirstOrDefault (); }
