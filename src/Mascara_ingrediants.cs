@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Ingredient stage. The order is charcoal, beeswax, aloe vera and then next, and each stage turns
-/// on the button for the stage after it. The class name differs from the file name.
+/// on the button for the stage after it.
 /// </summary>
 public class Mascara_ingrediants : MonoBehaviour {
 	public GameObject gel_drop;
