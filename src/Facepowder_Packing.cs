@@ -155,23 +155,23 @@ public class Facepowder_Packing : MonoBehaviour {
 	/// point on the next Resume.
 	/// </summary>
 	void stopWheel () {
-		iTween.Pause (GameObject.Find ("wheel(" + 1 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 2 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 3 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 4 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 5 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 6 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 7 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 8 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 9 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 10 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 11 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 12 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 13 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 14 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 15 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 16 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 17 + ")"));
-		iTween.Pause (GameObject.Find ("wheel(" + 18 + ")"));
+		iTween.Pause (GameObject.Find ("wheel(1)"));
+		iTween.Pause (GameObject.Find ("wheel(2)"));
+		iTween.Pause (GameObject.Find ("wheel(3)"));
+		iTween.Pause (GameObject.Find ("wheel(4)"));
+		iTween.Pause (GameObject.Find ("wheel(5)"));
+		iTween.Pause (GameObject.Find ("wheel(6)"));
+		iTween.Pause (GameObject.Find ("wheel(7)"));
+		iTween.Pause (GameObject.Find ("wheel(8)"));
+		iTween.Pause (GameObject.Find ("wheel(9)"));
+		iTween.Pause (GameObject.Find ("wheel(10)"));
+		iTween.Pause (GameObject.Find ("wheel(11)"));
+		iTween.Pause (GameObject.Find ("wheel(12)"));
+		iTween.Pause (GameObject.Find ("wheel(13)"));
+		iTween.Pause (GameObject.Find ("wheel(14)"));
+		iTween.Pause (GameObject.Find ("wheel(15)"));
+		iTween.Pause (GameObject.Find ("wheel(16)"));
+		iTween.Pause (GameObject.Find ("wheel(17)"));
+		iTween.Pause (GameObject.Find ("wheel(18)"));
 	}
 }

@@ -27,7 +27,7 @@ public class Mascara_packing : MonoBehaviour {
         // This loop and stopWheel both assume exactly eighteen wheels named wheel(1) to wheel(18).
         for(int i = 1; i <= 18; i++)
         {
-            iTween.RotateBy(GameObject.Find(("wheel(" + i + ")")), iTween.Hash("z", -360, "speed", 200.0f, "easetype", iTween.EaseType.linear));
+            iTween.RotateBy(GameObject.Find("wheel(" + i + ")"), iTween.Hash("z", -360, "speed", 200.0f, "easetype", iTween.EaseType.linear));
         }
         // First stop is x 2.62, under the filling machine; stopWheel pauses the spins when the
         // move ends, so the wheels turn only while the conveyor moves.
@@ -77,7 +77,7 @@ public class Mascara_packing : MonoBehaviour {
         for (int i = 1; i <= 18; i++)
         {
             // Resume continues the spins that stopWheel paused instead of starting new rotations.
-            iTween.Resume(GameObject.Find(("wheel(" + i + ")")));
+            iTween.Resume(GameObject.Find("wheel(" + i + ")"));
         }
         // Second stop is x 8.26, under the lid machine, which is lowered once the move ends.
         iTween.MoveTo(GameObject.Find("table_top_line"), iTween.Hash("x", 8.26f, "time", 3.0f, "easetype", iTween.EaseType.linear, "oncomplete", "stopWheel", "oncompletetarget", this.gameObject));
@@ -120,7 +120,7 @@ public class Mascara_packing : MonoBehaviour {
         GameObject.Find("table").GetComponent<AudioSource>().Play();
         for (int i = 1; i <= 18; i++)
         {
-            iTween.Resume(GameObject.Find(("wheel(" + i + ")")));
+            iTween.Resume(GameObject.Find("wheel(" + i + ")"));
         }
         // Last stop is x 11.93, after which the next button bounces into view.
         iTween.MoveTo(GameObject.Find("table_top_line"), iTween.Hash("x", 11.93f, "time", 3.0f, "easetype", iTween.EaseType.linear, "oncomplete", "stopWheel", "oncompletetarget", this.gameObject));
