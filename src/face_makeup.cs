@@ -25,11 +25,11 @@ public class face_makeup : MonoBehaviour
                 indicator_face.SetActive(false);
                 if (!GameObject.Find("powder_layer").GetComponent<AudioSource>().isPlaying)
                     GameObject.Find("powder_layer").GetComponent<AudioSource>().Play();
-                Color targer = col.gameObject.GetComponent<SpriteRenderer>().color;
+                Color target = col.gameObject.GetComponent<SpriteRenderer>().color;
                 // Lerp starts from the already tinted colour, so the change compounds; with the
                 // default 0.02 s physics step, range grows by 0.0002 per call, and alpha is then
                 // fixed at 0.4.
-                Color temp = Color.Lerp(gameObject.GetComponent<SpriteRenderer>().color, targer, range);
+                Color temp = Color.Lerp(gameObject.GetComponent<SpriteRenderer>().color, target, range);
                 temp.a = 0.4f;
                 gameObject.GetComponent<SpriteRenderer>().color = temp;
                 range += Time.deltaTime / 100.0f;

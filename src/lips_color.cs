@@ -25,8 +25,8 @@ public class lips_color : MonoBehaviour {
 			indicator_lips.SetActive (false);
 			if (!GameObject.Find ("lips").GetComponent<AudioSource> ().isPlaying)
 				GameObject.Find ("lips").GetComponent<AudioSource> ().Play ();
-			Color abc = col.gameObject.transform.Find ("btn_cover").gameObject.GetComponent<SpriteRenderer> ().color;
-			Color final = Color.Lerp (gameObject.GetComponent<SpriteRenderer> ().color, abc, range);
+			Color lipstic_color = col.gameObject.transform.Find ("btn_cover").gameObject.GetComponent<SpriteRenderer> ().color;
+			Color final = Color.Lerp (gameObject.GetComponent<SpriteRenderer> ().color, lipstic_color, range);
 			gameObject.GetComponent<SpriteRenderer> ().color = final;
 			range += Time.deltaTime / 100;
 

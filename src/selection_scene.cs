@@ -419,9 +419,9 @@ public class selection_scene : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("next"), iTween.Hash ("y", -2.66f, "time", 2f, "easetype", iTween.EaseType.easeOutBounce));
 		GameObject.Find ("next").GetComponent<tk2dButton> ().enabled = true;
 		GameObject.Find ("powder_layer").GetComponent<SpriteRenderer> ().color = GameObject.Find ("layer_" + a).GetComponent<SpriteRenderer> ().color;
-		Color abc = GameObject.Find ("powder_layer").GetComponent<SpriteRenderer> ().color;
-		abc.a = 0.4f;
-		GameObject.Find ("powder_layer").GetComponent<SpriteRenderer> ().color = abc;
+		Color powder_color = GameObject.Find ("powder_layer").GetComponent<SpriteRenderer> ().color;
+		powder_color.a = 0.4f;
+		GameObject.Find ("powder_layer").GetComponent<SpriteRenderer> ().color = powder_color;
 
 	}
 	/// <summary>
