@@ -21,10 +21,9 @@ public Color32[] lipstic_color;
 	public Sprite[] lipstics_cap;
 	public Sprite[] lipstics;
 	/// <summary>
-	/// Counts the caps already placed by OnCap_machine, from 0 to 3; the for loops elsewhere
-	/// declare their own local i and leave this field alone.
+	/// Counts the caps already placed by OnCap_machine, from 0 to 3.
 	/// </summary>
-	int i;
+	int caps_placed;
 	IEnumerator Start() 
 	{
 		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BottomCenter);
@@ -190,10 +189,10 @@ public Color32[] lipstic_color;
 	/// </summary>
 	IEnumerator OnCap_machine()
 	{
-		// These are separate ifs rather than else-ifs, and each of the first three ends with i+=1.
-		// A single call that starts at i 0 therefore runs all four blocks in turn, and i stays at
-		// 3 afterwards.
-		if(i==0)
+		// These are separate ifs rather than else-ifs, and each of the first three ends with
+		// caps_placed+=1. A single call that starts at caps_placed 0 therefore runs all four blocks
+		// in turn, and caps_placed stays at 3 afterwards.
+		if(caps_placed==0)
 		{
 		GameObject.Find("On1").GetComponent<Animator>().enabled = false;
 		GameObject.Find("On1").GetComponent<tk2dButton>().enabled = false;
@@ -208,9 +207,9 @@ public Color32[] lipstic_color;
 		// child of table_top_line.
 		GameObject.Find("cap").transform.parent =GameObject.Find ("Mould").transform;
 		iTween.MoveTo(GameObject.Find("nozel"),  iTween.Hash("y",1.6f,"time",1f,"easetype",iTween.EaseType.linear));
-		i+=1;
+		caps_placed+=1;
 		}
-		if(i==1)
+		if(caps_placed==1)
 		{
 		// This table move and the nozzle drop start together and both last 1 s, so the next cap
 		// lines up as the nozzle arrives. No oncomplete is set here, so stopWheel is not called.
@@ -222,9 +221,9 @@ public Color32[] lipstic_color;
 		yield return new WaitForSeconds(1);
 		GameObject.Find("cap_2").transform.parent =GameObject.Find ("Mould").transform;
 		iTween.MoveTo(GameObject.Find("nozel"),  iTween.Hash("y",1.6f,"time",1f,"easetype",iTween.EaseType.linear));
-		i+=1;
+		caps_placed+=1;
 		}
-		if(i==2)
+		if(caps_placed==2)
 		{
 		iTween.MoveTo(GameObject.Find("table_top_line"),  iTween.Hash("x",9.15f,"time",1f,"easetype",iTween.EaseType.linear));
 		iTween.MoveTo(GameObject.Find("nozel"),  iTween.Hash("y",1.15f,"time",1f,"easetype",iTween.EaseType.linear));
@@ -234,9 +233,9 @@ public Color32[] lipstic_color;
 		yield return new WaitForSeconds(1);
 		GameObject.Find("cap_3").transform.parent =GameObject.Find ("Mould").transform;
 		iTween.MoveTo(GameObject.Find("nozel"),  iTween.Hash("y",1.6f,"time",1f,"easetype",iTween.EaseType.linear));
-		i+=1;
+		caps_placed+=1;
 		}
-		if(i==3)
+		if(caps_placed==3)
 		{
 		iTween.MoveTo(GameObject.Find("table_top_line"),  iTween.Hash("x",9.8f,"time",1f,"easetype",iTween.EaseType.linear));
 		iTween.MoveTo(GameObject.Find("nozel"),  iTween.Hash("y",1.15f,"time",1f,"easetype",iTween.EaseType.linear));

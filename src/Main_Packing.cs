@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class Main_Packing : MonoBehaviour
 {
-	private int i = 0;
+	private int item_index = 0;
 	public GameObject indicator;
 	public GameObject box_indicator;
 	public GameObject chain;
@@ -41,16 +41,16 @@ public class Main_Packing : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Each tap on Things_screen advances one item: i selects which object rides the conveyor (0..5
-	/// moulds, 6 mascara, 7 face-powder), and i only grows, so taps after the eighth do nothing
-	/// here.
+	/// Each tap on Things_screen advances one item: item_index selects which object rides the
+	/// conveyor (0..5 moulds, 6 mascara, 7 face-powder), and item_index only grows, so taps after
+	/// the eighth do nothing here.
 	/// </summary>
 	IEnumerator On_Screen()
 	{
-		if(i == 0)
+		if(item_index == 0)
 		{
 			// Animator and button are turned off for the whole 7 seconds of this step so another
-			// tap cannot start a second coroutine before i is incremented.
+			// tap cannot start a second coroutine before item_index is incremented.
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = false;
 			GameObject.Find("table").GetComponent<AudioSource>().Play();
@@ -70,7 +70,7 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			// After the item lands there is a further 4 second pause before the screen becomes
 			// tappable again; each item takes 3 + 4 = 7 seconds in total.
 			yield return new WaitForSeconds(4);
@@ -78,7 +78,7 @@ public class Main_Packing : MonoBehaviour
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = true;
 			
 		}
-		else if(i == 1)
+		else if(item_index == 1)
 		{
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = false;
@@ -93,13 +93,13 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			yield return new WaitForSeconds(4);
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = true;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = true;
 		}
 		
-		else if(i == 2)
+		else if(item_index == 2)
 		{
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = false;
@@ -114,13 +114,13 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			yield return new WaitForSeconds(4);
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = true;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = true;
 		}
 		
-		else if(i == 3)
+		else if(item_index == 3)
 		{
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = false;
@@ -135,13 +135,13 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			yield return new WaitForSeconds(4);
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = true;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = true;
 		}
 		
-		else if(i == 4)
+		else if(item_index == 4)
 		{
 			
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
@@ -157,13 +157,13 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			yield return new WaitForSeconds(4);
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = true;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = true;
 		}
 		
-		else if(i == 5)
+		else if(item_index == 5)
 		{
 			
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
@@ -179,13 +179,13 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			yield return new WaitForSeconds(4);
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = true;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = true;
 		}
 		
-		else if(i == 6)
+		else if(item_index == 6)
 		{
 			
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
@@ -201,13 +201,13 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			yield return new WaitForSeconds(4);
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = true;
 			GameObject.Find("Things_screen").GetComponent<tk2dButton>().enabled = true;
 		}
 		
-		else if(i == 7)
+		else if(item_index == 7)
 		{
 			
 			GameObject.Find("Things_screen").GetComponent<Animator>().enabled = false;
@@ -223,7 +223,7 @@ public class Main_Packing : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			GameObject.Find("table").GetComponent<AudioSource>().Stop();
 			indicator.SetActive(true);
-			i++;
+			item_index++;
 			yield return new WaitForSeconds(4);
 			// After the last item the screen's collider is turned off rather than its button being
 			// re-enabled, so taps now go only to the upper-lock, which drives Close_Box.
@@ -282,8 +282,6 @@ public class Main_Packing : MonoBehaviour
 		yield return new WaitForSeconds(1);
 		
 		GameObject.Find("table").GetComponent<AudioSource>().Play();
-		// This loop's i shadows the field i; it counts wheels 1..18 and leaves the item counter
-		// untouched.
 		for(int i = 1; i <= 18; i++)
 		{
 			// The wheels were paused by the last item's stopWheel; these Resume calls restart the
