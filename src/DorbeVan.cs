@@ -9,9 +9,9 @@ public class DorbeVan {
 
 	public enum TeldetixAdPostion { BottomCenter, TopRight, BannerTop, BannerBottom, Bottom, TopLeft, Top, BottomLeft }
 
-	public static void ShowAddBanner (TeldetixAdPostion postion)
+	public static void ShowAddBanner (TeldetixAdPostion position)
 	{
-		switch (postion) {
+		switch (position) {
 		case TeldetixAdPostion.TopRight:
 			Advertisement.Banner.SetPosition (BannerPosition.TOP_RIGHT);
 			break;

@@ -12,7 +12,7 @@ public class loading : MonoBehaviour
 	public GameObject indicator_2;
 	public GameObject thing_indicator;
 
-	bool flag = false;
+	bool door_opened = false;
 
 	/// <summary>
 	/// The banner is shown first so it stays up during the whole intro animation.
@@ -52,12 +52,12 @@ public class loading : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Two-step handler: the first call opens the door and sets flag, every later call closes the
-	/// door and hands control to the steering wheel.
+	/// Two-step handler: the first call opens the door and sets door_opened, every later call
+	/// closes the door and hands control to the steering wheel.
 	/// </summary>
 	IEnumerator open_door()
 	{
-		if (!flag) {
+		if (!door_opened) {
 			van_indicator.SetActive(false);
 			GameObject.Find("van-body").GetComponent<AudioSource>().Play();
 			// Disabled at once so taps during the 4 second open cannot start the routine again.
@@ -74,8 +74,8 @@ public class loading : MonoBehaviour
 			GameObject.Find("van-body").GetComponent<AudioSource>().Stop();
 			// Set only after the wait, so the close branch is reachable only once the door is
 			// fully open.
-			flag = true;
-		} else if (flag) {
+			door_opened = true;
+		} else if (door_opened) {
 			GameObject.Find("button").GetComponent<tk2dButton>().enabled = false;
 			indicator_2.SetActive(false);
 			GameObject.Find("van-body").GetComponent<AudioSource>().Play();
